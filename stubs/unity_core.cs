@@ -70,6 +70,10 @@ namespace UnityEngine {
 		public T GetComponent<T>() {
 			return components.OfType<T>().FirstOrDefault();
 		}
+
+		public T[] GetComponents<T>() {
+			return components.OfType<T>().ToArray();
+		}
 	}
 
 	public class Component : Object {

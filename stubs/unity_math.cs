@@ -76,7 +76,8 @@ namespace UnityEngine {
 
 		static float degrees(float radians) {
 			float d = MathF.Round(radians * Mathf.Rad2Deg, 3);
-			return d < 0 ? d + 360 : d;
+			// Adding 0 turns -0 into 0.
+			return d < 0 ? d + 360 : d + 0;
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) {
