@@ -142,12 +142,12 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
-		internal List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>>();
+		internal readonly List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>>();
 		internal readonly List<IEnumerator> coroutines = new List<IEnumerator>();
 
 		/// <summary>Calls the method after that much game time.</summary>
 		public void Invoke(string methodName, float time) {
-			invokes.Add(new KeyValuePair<string, float>(methodName, time));
+			invokes.Add(new KeyValuePair<string, float>(methodName, Time.now + time));
 		}
 
 		/// <summary>
@@ -163,9 +163,9 @@ namespace UnityEngine {
 
 		/// <summary>Due Invokes, then one step of each coroutine not waiting on a load.</summary>
 		internal void step() {
-			List<KeyValuePair<string, float>> due = invokes.Select(i => new KeyValuePair<string, float>(i.Key, i.Value - Time.deltaTime)).ToList();
-			invokes = due.Where(i => i.Value > 0).ToList();
-			foreach (KeyValuePair<string, float> call in due.Where(i => i.Value <= 0)) {
+			List<KeyValuePair<string, float>> due = invokes.Where(i => i.Value <= Time.now).ToList();
+			invokes.RemoveAll(i => i.Value <= Time.now);
+			foreach (KeyValuePair<string, float> call in due) {
 				send(call.Key);
 			}
 			foreach (IEnumerator routine in coroutines.ToList()) {

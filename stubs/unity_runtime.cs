@@ -10,6 +10,8 @@ namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime;
 		public static float timeScale = 1;
+		/// <summary>Host side: game time, the sum of deltaTime, that Invoke counts in.</summary>
+		internal static float now;
 	}
 
 	/// <summary>Kept in memory for the life of the process.</summary>
@@ -75,6 +77,7 @@ namespace UnityEngine.SceneManagement {
 		/// </summary>
 		public static void run_frame(float seconds) {
 			Time.deltaTime = seconds * Time.timeScale;
+			Time.now += Time.deltaTime;
 			List<MonoBehaviour> scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 			foreach (MonoBehaviour script in scripts.Where(s => running(s) && !s.started)) {
 				script.started = true;
