@@ -33,9 +33,9 @@ public class play {
 		}
 	}
 
-	/// <summary>A click in the next GUI pass, then that frame.</summary>
+	/// <summary>A click in the next GUI pass, then one more pass that shows its result.</summary>
 	protected void click(float x, float y) {
-		run("click " + x + " " + y, "wait 0.02");
+		run("click " + x + " " + y, "wait 0.04");
 	}
 
 	protected static bool drawn(string kind, string text) {
