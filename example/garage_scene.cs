@@ -20,12 +20,11 @@ public class garage_scene {
 	public Material body = new Material { name = "car01mat", color = new Color(1f, 0.5f, 0f) };
 	public Material window = new Material { name = "car01_windowmat" };
 
-	public static GameObject build_splash() {
+	public static void build_splash() {
 		GameObject splash = new GameObject("splash");
 		splash.AddComponent<GUITexture>().color = new Color(1, 1, 1, 0);
 		splash.AddComponent<loadlevel>();
 		fill_unset_fields();
-		return splash;
 	}
 
 	public garage_scene() {

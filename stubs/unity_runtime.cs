@@ -94,7 +94,7 @@ namespace UnityEngine.SceneManagement {
 		}
 
 		static bool running(MonoBehaviour script) {
-			return script.enabled && script.gameObject.active && objects.Contains(script.gameObject);
+			return script.enabled && script.gameObject.active;
 		}
 
 		static void send_all(List<MonoBehaviour> scripts, System.Action<MonoBehaviour> message) {
