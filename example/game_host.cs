@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Plays the engine's part for the game: starts scene 0, loads scene 1 when the scripts ask for it,
 /// runs frames and takes the commands of the start (wait, click, press, enter, exit, screen,
-/// state, restart), printing after each step what it changed.
+/// state, restart), printing after each step the state lines that it changed or removed.
 /// </summary>
 public class game_host {
 	public const float frame = 0.02f;
@@ -94,9 +94,18 @@ public class game_host {
 			output.WriteLine("cannot run: " + line);
 			return;
 		}
-		foreach (string changed in state().Except(before)) {
+		List<string> after = state();
+		foreach (string changed in after.Except(before)) {
 			output.WriteLine("  " + changed);
 		}
+		foreach (string gone in before.Select(key).Except(after.Select(key))) {
+			output.WriteLine("  gone: " + gone);
+		}
+	}
+
+	/// <summary>What a state line is about: the part before ": ".</summary>
+	static string key(string state_line) {
+		return state_line.Substring(0, state_line.IndexOf(": "));
 	}
 
 	/// <summary>Frames of 0.02 s; a scene the scripts asked for is loaded after the frame.</summary>
@@ -170,7 +179,7 @@ public class game_host {
 			lines.Add("camera position: " + scene.camera.transform.position);
 			lines.Add("icon rotation: " + scene.icon.transform.rotation.eulerAngles + ", forward " + scene.icon.transform.forward);
 		}
-		lines.Add("alive: " + string.Join(", ", SceneManager.objects.Select(o => o.name)));
+		lines.AddRange(SceneManager.objects.GroupBy(o => o.name).Select(g => "alive " + g.Key + ": " + g.Count()));
 		lines.AddRange(PlayerPrefs.saved.Select(p => "saved " + p.Key + ": " + p.Value));
 		return lines;
 	}
