@@ -98,8 +98,10 @@ namespace UnityEngine.SceneManagement {
 		}
 
 		static void send_all(List<MonoBehaviour> scripts, System.Action<MonoBehaviour> message) {
-			foreach (MonoBehaviour script in scripts.Where(running).ToList()) {
-				message(script);
+			foreach (MonoBehaviour script in scripts) {
+				if (running(script)) {
+					message(script);
+				}
 			}
 		}
 
