@@ -74,6 +74,10 @@ public class game_host {
 					break;
 				case "enter":
 				case "exit":
+					if (scene == null) {
+						output.WriteLine("no zone " + words[1] + " before scene 1");
+						break;
+					}
 					SceneManager.trigger(scene.zones[words[1]], scene.car01.GetComponent<Collider>(), words[0] == "enter");
 					break;
 				case "screen":

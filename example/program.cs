@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Linq;
 
 /// <summary>
 /// The start: dotnet run --project example -- MONEY CRYSTALS HEALTH [ru], with commands on
@@ -6,7 +8,7 @@ using System;
 /// </summary>
 public static class program {
 	public static void Main(string[] args) {
-		if (args.Length < 3) {
+		if (args.Length < 3 || !args.Take(3).All(a => float.TryParse(a, CultureInfo.InvariantCulture, out _))) {
 			Console.WriteLine("usage: example MONEY CRYSTALS HEALTH [ru]");
 			return;
 		}
