@@ -95,10 +95,9 @@ public class color_change : MonoBehaviour {
 		if (select_car01) {
 
 
-			// Repair runs inside OnGUI, which can fire several times per frame, so the heal rate
-			// depends on how many GUI events occur, not only on time. It can overshoot 100 by one
-			// step, e.g. 99.99 plus a frame's gain.
-			if(car_live.health < 100){
+			// OnGUI can fire several times per frame, so repair runs only in the repaint pass, once a
+			// frame. It can overshoot 100 by one step, e.g. 99.99 plus a frame's gain.
+			if(car_live.health < 100 && Event.current.type == EventType.Repaint){
 				car_live.health += Time.deltaTime*1.5f;
 			}
 

@@ -141,7 +141,7 @@ public class trans_change : MonoBehaviour {
 	}
 	/// <summary>
 	/// OnGUI can run more than once per frame, so everything inside the select_car01 block also
-	/// repeats per call, the repair included.
+	/// repeats per call, except the repair, which runs only in the repaint pass.
 	/// </summary>
 	void OnGUI ()
 	{
@@ -152,7 +152,7 @@ public class trans_change : MonoBehaviour {
 		{
 			// The check comes before the add, so health stops rising once it has reached 100. The
 			// last step can take it a little past 100.
-			if(car_live.health < 100)
+			if(car_live.health < 100 && Event.current.type == EventType.Repaint)
 			{
 				// Repair rate is 1.5 health per second of deltaTime. For example, from 40 it takes
 				// about 40 s to reach 100.

@@ -155,10 +155,10 @@ public class tuning_change : MonoBehaviour {
 		GUI.skin.font = GUIAS_font;
 		if (select_car01 == true)
 		{
-			// Repair runs inside OnGUI, which can be called several times per frame for different
-			// GUI events, so the gain per frame can be a multiple of 1.5 × deltaTime. The check
-			// happens before adding, so health can end slightly above 100.
-			if (car_live.health < 100)
+			// OnGUI can be called several times per frame for different GUI events, so repair runs
+			// only in the repaint pass and gains 1.5 × deltaTime a frame. The check happens before
+			// adding, so health can end slightly above 100.
+			if (car_live.health < 100 && Event.current.type == EventType.Repaint)
 			{
 				car_live.health += Time.deltaTime * 1.5f;
 			}

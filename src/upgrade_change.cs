@@ -174,10 +174,10 @@ void OnGUI ()
 	
 	if (select_car01)
 	{  
-		// This adds health on every OnGUI call while the car is inside. OnGUI runs once per GUI
-		// event, so the gain per second depends on how many events arrive. The check comes before
-		// the add, so one step can carry health slightly past 100.
-		if(car_live.health < 100)
+		// This adds health once a frame while the car is inside: OnGUI runs once per GUI event, so
+		// only the repaint pass adds. The check comes before the add, so one step can carry health
+		// slightly past 100.
+		if(car_live.health < 100 && Event.current.type == EventType.Repaint)
 		{car_live.health += Time.deltaTime * 1.5f;}
 		
 		// The panel is 720 by 400 and centred, so every control below is placed relative to the

@@ -58,6 +58,16 @@ namespace UnityEngine {
 		}
 	}
 
+	public enum EventType {
+		Repaint
+	}
+
+	/// <summary>The GUI event being handled: the frame loop runs one GUI pass a frame, the repaint.</summary>
+	public class Event {
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class Screen {
 		public static int width {
 			get { return 1280; }
