@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -152,10 +151,7 @@ public class menugarage : MonoBehaviour
 	/// </summary>
 	private Color RandomColour()
 	{
-		float r = UnityEngine.Random.value;
-		float g = UnityEngine.Random.value;
-		float b = UnityEngine.Random.value;
-		return new Color(r, g, b);
+		return new Color(Random.value, Random.value, Random.value);
 	}
 
 	private void Start()
@@ -239,7 +235,7 @@ public class menugarage : MonoBehaviour
 		// the camera position set again in button_garage_enter.
 		car01garage.transform.localPosition = new Vector3(616.5f, -23.94f, -760.8f);
 		// A new blackout instance is made on each scene change; nothing in this class removes it.
-		UnityEngine.Object.Instantiate(blackout, new Vector3(0f, 0f, 0f), Quaternion.identity);
+		Instantiate(blackout, Vector3.zero, Quaternion.identity);
 		camera.transform.localPosition = new Vector3(630f, -21f, -756f);
 		// Stored levels are compared exactly with 0 to 3. Any other stored value leaves the
 		// controller's own torque as it is.
@@ -513,8 +509,8 @@ public class menugarage : MonoBehaviour
 
 	public void button_garage_enter()
 	{
-		base.gameObject.GetComponent<AudioSource>().clip = click;
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().clip = click;
+		gameObject.GetComponent<AudioSource>().Play();
 		// While battle_no_garage is set the garage cannot be entered and the press only raises the
 		// easy-ad flag. Start clears this flag.
 		if (battle_no_garage)
@@ -526,7 +522,7 @@ public class menugarage : MonoBehaviour
 			garage = true;
 			buttongarage = false;
 			camera.transform.localPosition = new Vector3(630f, -21f, -756f);
-			UnityEngine.Object.Instantiate(blackout, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			Instantiate(blackout, Vector3.zero, Quaternion.identity);
 			// Once "rate_gp" has been saved by button_rate_yes, the rate prompt never comes back.
 			if (PlayerPrefs.HasKey("rate_gp"))
 			{
@@ -537,10 +533,9 @@ public class menugarage : MonoBehaviour
 				// Range(0, 4) returns 0 to 3, so from the third garage entry onward the prompt has
 				// a 1 in 4 chance on each entry. Example: rate_newgame 1, then 2, then 3, and from
 				// there a roll of 3 shows it.
-				int num = UnityEngine.Random.Range(0, 4);
 				rate_newgame += 1f;
 				PlayerPrefs.SetFloat("rate_newgame", rate_newgame);
-				rate_gp = ((num == 3 && rate_newgame >= 3f) ? true : false);
+				rate_gp = Random.Range(0, 4) == 3 && rate_newgame >= 3f;
 			}
 		}
 	}
@@ -549,8 +544,8 @@ public class menugarage : MonoBehaviour
 	{
 		Application.OpenURL("market://details?id=com.teltaza.criminal_russian_3");
 		PlayerPrefs.SetFloat("rate_gp", 1f);
-		base.gameObject.GetComponent<AudioSource>().clip = click;
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().clip = click;
+		gameObject.GetComponent<AudioSource>().Play();
 		panel_please_rate.SetActive(false);
 		rate_gp = false;
 	}
@@ -558,8 +553,8 @@ public class menugarage : MonoBehaviour
 	public void button_rate_no()
 	{
 		Time.timeScale = 1f;
-		base.gameObject.GetComponent<AudioSource>().clip = click;
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().clip = click;
+		gameObject.GetComponent<AudioSource>().Play();
 		panel_please_rate.SetActive(false);
 		rate_gp = false;
 		rotator_reclam.reclam_on_easy = true;
@@ -597,9 +592,9 @@ public class menugarage : MonoBehaviour
 		// drive away with those panels up.
 		if (!nocoins && !coins_buy)
 		{
-			base.gameObject.GetComponent<AudioSource>().clip = click;
-			base.gameObject.GetComponent<AudioSource>().Play();
-			UnityEngine.Object.Instantiate(blackout, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			gameObject.GetComponent<AudioSource>().clip = click;
+			gameObject.GetComponent<AudioSource>().Play();
+			Instantiate(blackout, Vector3.zero, Quaternion.identity);
 			// Moves the camera to a fixed spot outside the garage before the camera target is
 			// switched to car01.
 			camera.transform.localPosition = new Vector3(610f, 20f, -851f);
@@ -627,8 +622,8 @@ public class menugarage : MonoBehaviour
 
 	public void button_exchange_open()
 	{
-		base.gameObject.GetComponent<AudioSource>().clip = click;
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().clip = click;
+		gameObject.GetComponent<AudioSource>().Play();
 		exchange = true;
 	}
 
@@ -639,8 +634,8 @@ public class menugarage : MonoBehaviour
 	{
 		if (money.money1 >= 300f)
 		{
-			base.gameObject.GetComponent<AudioSource>().clip = click;
-			base.gameObject.GetComponent<AudioSource>().Play();
+			gameObject.GetComponent<AudioSource>().clip = click;
+			gameObject.GetComponent<AudioSource>().Play();
 			money.money1 -= 300f;
 			money.crystal1 += 1f;
 			// Money is saved under "coins", the same key Start reads.
@@ -653,8 +648,8 @@ public class menugarage : MonoBehaviour
 
 	public void button_addcoins_ok()
 	{
-		base.gameObject.GetComponent<AudioSource>().clip = click;
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().clip = click;
+		gameObject.GetComponent<AudioSource>().Play();
 		coins_buy = true;
 		// Clearing nocoins here hands the panel choice to coins_buy, so Update switches to the
 		// watch-video panel.
@@ -663,8 +658,8 @@ public class menugarage : MonoBehaviour
 
 	public void button_addcoins_no()
 	{
-		base.gameObject.GetComponent<AudioSource>().clip = click;
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().clip = click;
+		gameObject.GetComponent<AudioSource>().Play();
 		coins_buy = false;
 		nocoins = false;
 		exchange = false;
@@ -676,8 +671,8 @@ public class menugarage : MonoBehaviour
 
 	public void button_addcoins_watch()
 	{
-		base.gameObject.GetComponent<AudioSource>().clip = click;
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().clip = click;
+		gameObject.GetComponent<AudioSource>().Play();
 		rotator_reclam.reclam_money_on = true;
 	}
 
@@ -687,8 +682,8 @@ public class menugarage : MonoBehaviour
 	/// </summary>
 	public void button_pause()
 	{
-		base.gameObject.GetComponent<AudioSource>().clip = click;
-		base.gameObject.GetComponent<AudioSource>().Play();
+		gameObject.GetComponent<AudioSource>().clip = click;
+		gameObject.GetComponent<AudioSource>().Play();
 		rotator_reclam.reclam_on_easy = true;
 		if (pause_game)
 		{
@@ -724,8 +719,8 @@ public class menugarage : MonoBehaviour
 				// under "briliant". Code that loads crystals must read the matching key.
 				PlayerPrefs.SetFloat("crystal_save", money.crystal1);
 				rotator_reclam.reclam_on_easy = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 			// Runs only when the purchase above did not happen, because a successful buy clears
@@ -734,8 +729,8 @@ public class menugarage : MonoBehaviour
 			if (money.crystal1 <= 0f && !nocoins && !coins_buy && action_buy_upgrade)
 			{
 				nocoins = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 		}
@@ -750,8 +745,8 @@ public class menugarage : MonoBehaviour
 				PlayerPrefs.SetFloat("EngineLVL", EngineLvl);
 				PlayerPrefs.SetFloat("crystal_save", money.crystal1);
 				rotator_reclam.reclam_on_easy = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 			// Shortfall test for a price of 2: any balance of 1 or less opens the add-coins panel.
@@ -759,8 +754,8 @@ public class menugarage : MonoBehaviour
 			if (money.crystal1 <= 1f && !nocoins && !coins_buy && action_buy_upgrade)
 			{
 				nocoins = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 		}
@@ -775,8 +770,8 @@ public class menugarage : MonoBehaviour
 				PlayerPrefs.SetFloat("EngineLVL", EngineLvl);
 				PlayerPrefs.SetFloat("crystal_save", money.crystal1);
 				rotator_reclam.reclam_on_easy = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 			// Shortfall test for a price of 3: a balance of 2 or less opens the add-coins panel,
@@ -784,8 +779,8 @@ public class menugarage : MonoBehaviour
 			if (money.crystal1 <= 2f && !nocoins && !coins_buy && action_buy_upgrade)
 			{
 				nocoins = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 		}
@@ -811,15 +806,15 @@ public class menugarage : MonoBehaviour
 				PlayerPrefs.SetFloat("TransLVL", TransLvl);
 				PlayerPrefs.SetFloat("crystal_save", money.crystal1);
 				rotator_reclam.reclam_on_easy = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 			if (money.crystal1 <= 0f && !nocoins && !coins_buy && action_buy_upgrade)
 			{
 				nocoins = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 		}
@@ -834,15 +829,15 @@ public class menugarage : MonoBehaviour
 				PlayerPrefs.SetFloat("TransLVL", TransLvl);
 				PlayerPrefs.SetFloat("crystal_save", money.crystal1);
 				rotator_reclam.reclam_on_easy = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 			if (money.crystal1 <= 1f && !nocoins && !coins_buy && action_buy_upgrade)
 			{
 				nocoins = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 		}
@@ -857,15 +852,15 @@ public class menugarage : MonoBehaviour
 				PlayerPrefs.SetFloat("TransLVL", TransLvl);
 				PlayerPrefs.SetFloat("crystal_save", money.crystal1);
 				rotator_reclam.reclam_on_easy = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 			if (money.crystal1 <= 2f && !nocoins && !coins_buy && action_buy_upgrade)
 			{
 				nocoins = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 		}
@@ -898,8 +893,8 @@ public class menugarage : MonoBehaviour
 				PlayerPrefs.SetFloat("WheelLVL", WheelLvl);
 				PlayerPrefs.SetFloat("crystal_save", money.crystal1);
 				rotator_reclam.reclam_on_easy = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 			// Reached only when no purchase happened. Any balance of 0 or less opens the add-coins
@@ -907,8 +902,8 @@ public class menugarage : MonoBehaviour
 			if (money.crystal1 <= 0f && !nocoins && !coins_buy && action_buy_upgrade)
 			{
 				nocoins = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 		}
@@ -932,15 +927,15 @@ public class menugarage : MonoBehaviour
 				PlayerPrefs.SetFloat("WheelLVL", WheelLvl);
 				PlayerPrefs.SetFloat("crystal_save", money.crystal1);
 				rotator_reclam.reclam_on_easy = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 			if (money.crystal1 <= 1f && !nocoins && !coins_buy && action_buy_upgrade)
 			{
 				nocoins = true;
-				base.gameObject.GetComponent<AudioSource>().clip = click;
-				base.gameObject.GetComponent<AudioSource>().Play();
+				gameObject.GetComponent<AudioSource>().clip = click;
+				gameObject.GetComponent<AudioSource>().Play();
 				action_buy_upgrade = false;
 			}
 		}
@@ -960,8 +955,8 @@ public class menugarage : MonoBehaviour
 		if (money.crystal1 >= 1f && !nocoins && !coins_buy)
 		{
 			rotator_reclam.reclam_on_easy = true;
-			base.gameObject.GetComponent<AudioSource>().clip = click;
-			base.gameObject.GetComponent<AudioSource>().Play();
+			gameObject.GetComponent<AudioSource>().clip = click;
+			gameObject.GetComponent<AudioSource>().Play();
 			car01mat.color = RandomColour();
 			money.crystal1 -= 1f;
 			PlayerPrefs.SetFloat("crystal_save", money.crystal1);
@@ -972,8 +967,8 @@ public class menugarage : MonoBehaviour
 		if (money.crystal1 <= 0f && !nocoins && !coins_buy && action_buy_upgrade)
 		{
 			nocoins = true;
-			base.gameObject.GetComponent<AudioSource>().clip = click;
-			base.gameObject.GetComponent<AudioSource>().Play();
+			gameObject.GetComponent<AudioSource>().clip = click;
+			gameObject.GetComponent<AudioSource>().Play();
 			action_buy_upgrade = false;
 		}
 	}

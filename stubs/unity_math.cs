@@ -16,6 +16,10 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
+		public static Vector3 zero {
+			get { return new Vector3(0, 0, 0); }
+		}
+
 		public float magnitude {
 			get { return MathF.Sqrt(x * x + y * y + z * z); }
 		}
